@@ -84,6 +84,7 @@ namespace Exporter
      
         protected override void OnShown(EventArgs e)
         {
+            base.OnShown(e);
             // Loops until a configuration file has been loaded. Cancel exits the process, since
             // WriteFile cannot run without mappings.
             while (signalMappings == null)
