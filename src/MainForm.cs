@@ -391,15 +391,18 @@ namespace Exporter
         private Task<Stream> JsonRequest(string path, string username, string password)
         {
             // The headers are reset on every call, so changed credentials take effect on the next
-            // request. The client is shared, so concurrent read-back and live requests both
-            // rewrite these headers.
-            client.DefaultRequestHeaders.Clear();
-            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            client.DefaultRequestHeaders.Add("User-Agent", "Mozilla/5.0");
-            // HTTP Basic authentication, where the value is base64 of "user:password" in UTF-8.
-            var authHeaderVal = ToBase64(username + ":" + password);
-            client.DefaultRequestHeaders.Add("Authorization", "Basic " + authHeaderVal);
-            return client.GetStreamAsync(path);
+            // request. The client is shared by read-back and live requests, so the lock keeps one
+            // from rewriting these headers while the other sends.
+            lock (client)
+            {
+                client.DefaultRequestHeaders.Clear();
+                client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                client.DefaultRequestHeaders.Add("User-Agent", "Mozilla/5.0");
+                // HTTP Basic authentication, where the value is base64 of "user:password" in UTF-8.
+                var authHeaderVal = ToBase64(username + ":" + password);
+                client.DefaultRequestHeaders.Add("Authorization", "Basic " + authHeaderVal);
+                return client.GetStreamAsync(path);
+            }
         }
 
         private void WriteSignalsToFile(Signals signals, string[] aliasses, DateTime time)
