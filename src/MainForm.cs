@@ -285,6 +285,8 @@ namespace Exporter
          */
         private Task Start_ReadBack()
         {
+            // The live timer moves starttime on, so the read-back keeps the live start of this Start.
+            var livestart = starttime;
             return Task.Run(async () =>
             {
                 Console.WriteLine("Readback start");
@@ -297,15 +299,15 @@ namespace Exporter
 
               // Read-back is only done when at least one full window fits between the chosen start
               // and the live start time.
-              if (end < starttime)
+              if (end < livestart)
                 {
 
                     Console.WriteLine("Readback start " + end.ToString() + " <= " + starttime.ToString());
                     Log("Calculated: readback required.");
-                    // The last read-back window ends at or before starttime, so it never overlaps
+                    // The last read-back window ends at or before livestart, so it never overlaps
                     // the first live window. Stop clears readBack, which ends the loop between
                     // windows.
-                    while (readBack && end <= starttime)
+                    while (readBack && end <= livestart)
                     {
                         Log($"Readback : Starting readback from {readbackstarttime} to {end}.");
                         // This short delay spaces out consecutive server requests during a long
