@@ -41,6 +41,7 @@ namespace Exporter
         private bool readBack;
         private bool progressbar;
         private bool settingsMode;
+        private bool autostart;
 
         private DateTime meantime;
         private DateTime starttime;
@@ -60,7 +61,9 @@ namespace Exporter
             useUnmodifiedSenseTimeRadioButton.Checked = Properties.Settings.Default.UnmodifiedSenseTime;
             interpolateSenseTimeRadioButton.Checked = !useUnmodifiedSenseTimeRadioButton.Checked;
             intervalTextBox.Text = Properties.Settings.Default.Interval.ToString();
-            startFromDatePicker.Value = DateTime.Now;
+            // The end of the last written window comes back, so Start catches up from there. A first
+            // start has none saved and begins now.
+            startFromDatePicker.Value = Properties.Settings.Default.StartFromDate == default(DateTime) ? DateTime.Now : Properties.Settings.Default.StartFromDate;
 
             if (CurrentDirectory == null)
             {
@@ -78,7 +81,7 @@ namespace Exporter
 
             if (args != null && args.Length > 0 && args[0].Equals("start"))
             {
-                DoStart();
+                autostart = true;
             }
         }
      
@@ -99,6 +102,11 @@ namespace Exporter
                         Environment.Exit(1);
                         break;
                 }
+            }
+            // "start" starts the export once the mappings are there.
+            if (autostart)
+            {
+                DoStart();
             }
         }
         private string CurrentDirectory { get; set; }
@@ -147,9 +155,9 @@ namespace Exporter
          */
         private void OnTimedFileIntervalEvent(object sender, EventArgs e)
         {
-            // This handler fires every 100 ms (set in DoStart). This guard lets only one write
-            // through per file interval, while the timer itself keeps ticking.
-            if (DateTime.Now < next)
+            // This handler fires every 100 ms (set in DoStart) on pool threads. This guard lets only
+            // one write through per file interval, and none while another write still runs.
+            if (DateTime.Now < next || !System.Threading.Monitor.TryEnter(fileIntervalTimer))
             {
                 return;
             }
@@ -192,6 +200,10 @@ namespace Exporter
                     Log(stackLine);
                 }
                 Log("Error during update." + ex.Message);
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(fileIntervalTimer);
             }
         }
 
@@ -307,18 +319,27 @@ namespace Exporter
                     // The last read-back window ends at or before livestart, so it never overlaps
                     // the first live window. Stop clears readBack, which ends the loop between
                     // windows.
-                    while (readBack && end <= livestart)
+                    try
                     {
-                        Log($"Readback : Starting readback from {readbackstarttime} to {end}.");
-                        // This short delay spaces out consecutive server requests during a long
-                        // catch-up.
-                        await Task.Delay(100);
-                        WriteFile(readbackstarttime, end);
-                        Log("Readback: Done.");
-                        readbackstarttime = end;
-                        end = readbackstarttime.AddSeconds(seconds);
+                        while (readBack && end <= livestart)
+                        {
+                            Log($"Readback : Starting readback from {readbackstarttime} to {end}.");
+                            // This short delay spaces out consecutive server requests during a long
+                            // catch-up.
+                            await Task.Delay(100);
+                            WriteFile(readbackstarttime, end);
+                            Log("Readback: Done.");
+                            readbackstarttime = end;
+                            end = readbackstarttime.AddSeconds(seconds);
+                        }
+                        Log( $"Done with Readback(): Next execution timer is at {end} ");
                     }
-                    Log( $"Done with Readback(): Next execution timer is at {end} ");
+                    catch (Exception ex)
+                    {
+                        // A failed request ends the catch-up; the log tells where it stopped.
+                        Log("Error during readback." + ex.Message);
+                        readBack = false;
+                    }
                 } else
                 {
                     Console.WriteLine("Readback start " + end.ToString() + " > " + starttime.ToString());

@@ -26,6 +26,7 @@ namespace Exporter.Tests
         private readonly List<string> requests = new List<string>();
         private string answer = Answer;
         private int status = 200;
+        private int delay;
 
         public MainFormTests()
         {
@@ -45,6 +46,7 @@ namespace Exporter.Tests
                     {
                         requests.Add(Uri.UnescapeDataString(context.Request.RawUrl) + " " + context.Request.Headers["Authorization"]);
                     }
+                    Thread.Sleep(delay);
                     var body = Encoding.UTF8.GetBytes(answer);
                     context.Response.StatusCode = status;
                     context.Response.OutputStream.Write(body, 0, body.Length);
@@ -60,6 +62,7 @@ namespace Exporter.Tests
             Settings.Default.FileGenerateMinutes = 15;
             Settings.Default.UnmodifiedSenseTime = true;
             Settings.Default.Interval = 30000;
+            Settings.Default.StartFromDate = DateTime.Now;
         }
 
         public void Dispose()
@@ -68,9 +71,9 @@ namespace Exporter.Tests
             Directory.Delete(folder, true);
         }
 
-        private static MainForm NewForm()
+        private static MainForm NewForm(params string[] args)
         {
-            var form = new MainForm(new string[0]);
+            var form = new MainForm(args);
             Set(form, "signalMappings", new List<SignalMapping>
             {
                 new SignalMapping { Id = 1, ColumnName = "Pressure" },
@@ -209,17 +212,60 @@ namespace Exporter.Tests
         }
 
         [Fact]
-        public void FailedRequestIsLoggedAndItsWindowRetried()
+        public void StartArgumentStartsTheExportOnceTheWindowIsShown()
+        {
+            Settings.Default.StartFromDate = DateTime.Now.AddSeconds(-40);
+            var form = NewForm("start");
+            var log = Get<ListBox>(form, "statusBox").Items;
+
+            // The configuration file is asked for when the window is shown, so nothing runs before.
+            Assert.True(Get<Button>(form, "startButton").Enabled);
+            form.Show();
+            var catchUp = Get<DateTime>(form, "meantime").ToString("yyyyMMdd_HH_mm_ss") + ".csv";
+            PumpUntil(() => log.Cast<string>().Any(line => line.StartsWith("Done with Readback")));
+            Call(form, "Stop_Click", null, EventArgs.Empty);
+
+            Assert.Contains(catchUp, CsvNames());
+        }
+
+        [Fact]
+        public void TickDuringASlowWriteDoesNotWriteItsWindowAgain()
+        {
+            var form = NewForm();
+            form.Show();
+            delay = 1000;
+            Set(form, "starttime", Window);
+            // Targets a minute back are due on every tick.
+            Set(form, "next", DateTime.Now.AddSeconds(-60));
+
+            var ticks = new[] { 0, 300 }.Select(wait => Task.Run(() =>
+            {
+                Thread.Sleep(wait);
+                Call(form, "OnTimedFileIntervalEvent", null, EventArgs.Empty);
+            })).ToArray();
+            PumpUntil(() => ticks.All(t => t.IsCompleted));
+            Call(form, "Stop_Click", null, EventArgs.Empty);
+
+            Assert.Equal(requests.Distinct(), requests);
+        }
+
+        [Fact]
+        public void FailedRequestsAreLoggedAndTheLiveWindowRetried()
         {
             var form = NewForm();
             status = 401;
             Set(form, "starttime", Window);
+            Set(form, "meantime", Window.AddSeconds(-30));
 
             Call(form, "OnTimedFileIntervalEvent", null, EventArgs.Empty);
+            var readBack = (Task)Call(form, "Start_ReadBack");
+            PumpUntil(() => readBack.IsCompleted);
 
             Assert.Empty(CsvNames());
             Assert.Equal(Window, Get<DateTime>(form, "starttime"));
-            Assert.Contains(Get<ListBox>(form, "statusBox").Items.Cast<string>(), line => line.StartsWith("Error during update."));
+            var log = Get<ListBox>(form, "statusBox").Items.Cast<string>();
+            Assert.Contains(log, line => line.StartsWith("Error during update."));
+            Assert.Contains(log, line => line.StartsWith("Error during readback."));
         }
 
         [Fact]
@@ -232,6 +278,7 @@ namespace Exporter.Tests
             Get<TextBox>(form, "txtUsername").Text = "other-user";
             Get<TextBox>(form, "txtPassword").Text = "secret";
             Get<TextBox>(form, "fileGenerationIntervalTextBox").Text = "42";
+            Get<DateTimePicker>(form, "startFromDatePicker").Value = Window;
 
             Call(form, "BtnSettings_Click", null, EventArgs.Empty);
             Call(form, "BtnSettings_Click", null, EventArgs.Empty);
@@ -245,6 +292,7 @@ namespace Exporter.Tests
             Assert.Equal("secret", Get<TextBox>(next, "txtPassword").Text);
             Assert.Equal("42", Get<TextBox>(next, "fileGenerationIntervalTextBox").Text);
             Assert.Equal(folder, Get<TextBox>(next, "currentDirectoryTextBox").Text);
+            Assert.Equal(Window, Get<DateTimePicker>(next, "startFromDatePicker").Value);
         }
 
         [Fact]
