@@ -219,6 +219,12 @@ namespace Exporter
 
         private void DoStart()
         {
+            // An empty or zero number of seconds would give no window to write.
+            if (!int.TryParse(fileGenerationIntervalTextBox.Text, out int seconds) || seconds < 1)
+            {
+                Log("Please enter at least 1 second for the file generation.");
+                return;
+            }
             SaveDefaults();
             startButton.Enabled = false;
             stopButton.Enabled = true;
@@ -400,14 +406,20 @@ namespace Exporter
                 // AggregateException here.
                 stream.Wait();
 
-                return (Signals)signalsSerializer.ReadObject(stream.Result);
+                using (var result = stream.Result)
+                {
+                    return (Signals)signalsSerializer.ReadObject(result);
+                }
         }
 
         private Signal SignalById(int id, DateTime start, DateTime end)
         {
             var stream = JsonRequest($"{basePath}/signal_by_id/{company}/{id}?start={start.ToString("s")}&end={end.ToString("s")}", username, password);
             stream.Wait();
-           return (Signal)signalSerializer.ReadObject(stream.Result);
+            using (var result = stream.Result)
+            {
+                return (Signal)signalSerializer.ReadObject(result);
+            }
         }
 
 
@@ -522,7 +534,10 @@ namespace Exporter
                 // while the config file is loaded.
                 var xmld = new XmlDocument() { XmlResolver = null };
                 ofd.ShowDialog();
-                xmld.Load(ofd.OpenFile());
+                using (var file = ofd.OpenFile())
+                {
+                    xmld.Load(file);
+                }
 
                 // Each signalSetting element needs an integer "id" and a "name". Any missing
                 // attribute, parse error or cancelled dialog ends up in the catch and gives null,
@@ -606,7 +621,8 @@ namespace Exporter
                 Properties.Settings.Default.Location = this.Location;
                 Properties.Settings.Default.CurrentDirectory = CurrentDirectory;
                 Properties.Settings.Default.StartFromDate = startFromDatePicker.Value;
-                Properties.Settings.Default.FileGenerateMinutes = int.Parse(fileGenerationIntervalTextBox.Text);
+                // An unparsable number of seconds keeps the one saved before.
+                if (int.TryParse(fileGenerationIntervalTextBox.Text, out int seconds)) Properties.Settings.Default.FileGenerateMinutes = seconds;
                 Properties.Settings.Default.BasePath = txtBasePath.Text;
                 Properties.Settings.Default.Company = txtCompany.Text;
                 Properties.Settings.Default.Username = txtUsername.Text;
