@@ -460,8 +460,8 @@ namespace Exporter
             if (interpolateSenseTimeRadioButton.Checked)
             {
                 // This assumes each column has one value per timestamp. There is one linear
-                // interpolator per signal.
-                var interpolators = columns.Select(column => MathNet.Numerics.Interpolate.Linear(x, column)).ToArray();
+                // interpolator per signal; a window with a single timestamp gives its sample as is.
+                var interpolators = columns.Select(column => x.Length > 1 ? MathNet.Numerics.Interpolate.Linear(x, column) : MathNet.Numerics.Interpolate.Step(x, column)).ToArray();
                 using (var wrtr = new StreamWriter(fileName))
                 {
                     wrtr.WriteLine("Datum_Zeit;" + string.Join(";", aliasses));

@@ -151,6 +151,11 @@ namespace Exporter.Tests
                 "13.12.2026-10.07.45;1465;",
                 "13.12.2026-10.07.50;1470;"
             }, Csv("20261213_10_07_30.csv"));
+
+            answer = "{\"names\":[\"signal1\",\"signal2\"],\"times\":[\"2026-12-13T10:08:00\"],\"columns\":[[1480],[2480]]}";
+            Call(form, "WriteFile", Window.AddSeconds(30), Window.AddSeconds(35));
+
+            Assert.Equal(new[] { "Datum_Zeit;Pressure;Temperature", "13.12.2026-10.08.00;1480;2480" }, Csv("20261213_10_08_00.csv"));
         }
 
         [Fact]
