@@ -216,7 +216,7 @@ namespace Exporter
             this.interpolateSenseTimeRadioButton.TabStop = true;
             this.interpolateSenseTimeRadioButton.Text = "Interpolate Sense time";
             this.interpolateSenseTimeRadioButton.UseVisualStyleBackColor = true;
-            this.interpolateSenseTimeRadioButton.CheckedChanged += new System.EventHandler(this.RadioButton2_CheckedChanged);
+            this.interpolateSenseTimeRadioButton.CheckedChanged += new System.EventHandler(this.InterpolateSenseTimeRadioButton_CheckedChanged);
             // 
             // intervalTextBox
             // 

@@ -663,7 +663,7 @@ namespace Exporter
             SaveDefaults();
         }
 
-        private void RadioButton2_CheckedChanged(object sender, EventArgs e)
+        private void InterpolateSenseTimeRadioButton_CheckedChanged(object sender, EventArgs e)
         {
             if (((RadioButton)sender).Checked)
             {
