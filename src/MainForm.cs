@@ -43,7 +43,7 @@ namespace Exporter
         private bool settingsMode;
         private bool autostart;
 
-        private DateTime meantime;
+        private DateTime readbackStart;
         private DateTime starttime;
         private DateTime next;
 
@@ -238,13 +238,13 @@ namespace Exporter
             Log("Start clicked.");
             // The catch-up start and the live start are both snapped to the same grid, so the
             // read-back windows end exactly where the live ones begin.
-            meantime = getIntervalledDateTime(startFromDatePicker.Value);
+            readbackStart = getIntervalledDateTime(startFromDatePicker.Value);
             starttime = getIntervalledDateTime(DateTime.Now);
 
             // The read-back is not awaited. The live timer starts at once and writes from "now"
             // while older windows are still being fetched in the background.
             Start_ReadBack();
-            Console.WriteLine("readback end: " + meantime.ToString());
+            Console.WriteLine("readback end: " + readbackStart.ToString());
             Console.WriteLine("seconds: " + FileGenerationIntervalSeconds.ToString());
 
             Log($"Starting Timer on {starttime}: Next run is on {starttime.AddSeconds(FileGenerationIntervalSeconds)}");
@@ -312,7 +312,7 @@ namespace Exporter
 
                 
                 readBack = true;
-                DateTime readbackstarttime = meantime;
+                DateTime readbackstarttime = readbackStart;
                 var end = readbackstarttime.AddSeconds(seconds);
 
               // Read-back is only done when at least one full window fits between the chosen start

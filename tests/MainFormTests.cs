@@ -173,7 +173,7 @@ namespace Exporter.Tests
         public void CatchUpWritesAFileForEachWindowUpToTheLiveStart()
         {
             var form = NewForm();
-            Set(form, "meantime", Window);
+            Set(form, "readbackStart", Window);
             Set(form, "starttime", Window.AddSeconds(45));
 
             var readBack = (Task)Call(form, "Start_ReadBack");
@@ -226,7 +226,7 @@ namespace Exporter.Tests
             // The configuration file is asked for when the window is shown, so nothing runs before.
             Assert.True(Get<Button>(form, "startButton").Enabled);
             form.Show();
-            var catchUp = Get<DateTime>(form, "meantime").ToString("yyyyMMdd_HH_mm_ss") + ".csv";
+            var catchUp = Get<DateTime>(form, "readbackStart").ToString("yyyyMMdd_HH_mm_ss") + ".csv";
             PumpUntil(() => log.Cast<string>().Any(line => line.StartsWith("Done with Readback")));
             Call(form, "Stop_Click", null, EventArgs.Empty);
 
@@ -260,7 +260,7 @@ namespace Exporter.Tests
             var form = NewForm();
             status = 401;
             Set(form, "starttime", Window);
-            Set(form, "meantime", Window.AddSeconds(-30));
+            Set(form, "readbackStart", Window.AddSeconds(-30));
 
             Call(form, "OnTimedFileIntervalEvent", null, EventArgs.Empty);
             var readBack = (Task)Call(form, "Start_ReadBack");
