@@ -462,9 +462,9 @@ namespace Exporter
                 // This assumes each column has one value per timestamp. There is one linear
                 // interpolator per signal; a window with a single timestamp gives its sample as is.
                 var interpolators = columns.Select(column => x.Length > 1 ? MathNet.Numerics.Interpolate.Linear(x, column) : MathNet.Numerics.Interpolate.Step(x, column)).ToArray();
-                using (var wrtr = new StreamWriter(fileName))
+                using (var writer = new StreamWriter(fileName))
                 {
-                    wrtr.WriteLine("Datum_Zeit;" + string.Join(";", aliasses));
+                    writer.WriteLine("Datum_Zeit;" + string.Join(";", aliasses));
                     // Samples are taken from the first to the last timestamp, in steps of the
                     // interval. The file name and the start time are taken from the window, but
                     // the first row is at the first returned timestamp, not at the window start.
@@ -473,9 +473,9 @@ namespace Exporter
                         Console.WriteLine("t " + t.ToString());
                         // NaN becomes an empty CSV field, so gaps stay visible instead of being
                         // written as "NaN".
-                        var joun = string.Join(";", interpolators.Select(i => i.Interpolate(t)).Select(d => double.IsNaN(d) ? "" : d.ToString()).ToArray());
-                        var line = Util.ToDateTime(t).ToString("dd.MM.yyyy-HH.mm.ss") + ";" + joun;
-                        wrtr.WriteLine(line);
+                        var values = string.Join(";", interpolators.Select(i => i.Interpolate(t)).Select(d => double.IsNaN(d) ? "" : d.ToString()).ToArray());
+                        var line = Util.ToDateTime(t).ToString("dd.MM.yyyy-HH.mm.ss") + ";" + values;
+                        writer.WriteLine(line);
                         t = t + interval;
                     }
                 }
@@ -483,14 +483,14 @@ namespace Exporter
 
             // Use unmodified Sense time
             else {
-                using (var wrtr = new StreamWriter(fileName))
+                using (var writer = new StreamWriter(fileName))
                 {
-                    wrtr.WriteLine("Datum_Zeit;" + string.Join(";", aliasses));
+                    writer.WriteLine("Datum_Zeit;" + string.Join(";", aliasses));
                     Console.WriteLine("times length " + times.Length.ToString());
                     foreach (var line in Enumerable.Range(0, times.Length).Select(i =>
                         DateTime.Parse(times[i]).ToString("dd.MM.yyyy-HH.mm.ss") + ";" + string.Join(";", Enumerable.Range(0, columns.Length).Select(j => columns[j][i]).Select(d => double.IsNaN(d) ? "" : d.ToString()))))
                     {
-                        wrtr.WriteLine(line);
+                        writer.WriteLine(line);
                     }                
                 }
             }
