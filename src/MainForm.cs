@@ -145,7 +145,7 @@ namespace Exporter
                 progressvalue = (int)(progressvalue - step);
                 progressBar1.Invoke(new Action(() => progressBar1.Value = progressvalue));
 
-                System.Threading.Thread.Sleep((int)(FileGenerationIntervalSeconds * 10));
+                System.Threading.Thread.Sleep(FileGenerationIntervalSeconds * 10);
             }
         }
 
@@ -268,15 +268,15 @@ namespace Exporter
                 // Interval is in milliseconds and one millisecond is 10,000 ticks, so integer
                 // division floors the time to a whole multiple of the interval. With 30000 ms,
                 // 10:07:45 becomes 10:07:30. A zero interval throws on division.
-                long div = sdt.Ticks / (itv * 10000);
-                return new DateTime(div * itv * 10000);
+                long div = sdt.Ticks / (itv * TimeSpan.TicksPerMillisecond);
+                return new DateTime(div * itv * TimeSpan.TicksPerMillisecond);
             }
             // Use Unmodified
             // truncate to 15 seconds
             long itvw = 15000;
             // Fixed 15000 ms grid, so 10:07:52 becomes 10:07:45 whichever interval is typed in.
-            long divw = sdt.Ticks / (itvw * 10000);
-            return new DateTime(divw * itvw * 10000);
+            long divw = sdt.Ticks / (itvw * TimeSpan.TicksPerMillisecond);
+            return new DateTime(divw * itvw * TimeSpan.TicksPerMillisecond);
         }
 
         /**
@@ -717,9 +717,6 @@ namespace Exporter
 
         private void FileGenerationIntervalTextBox_TextChanged(object sender, EventArgs e)
         {
-            var textbox = (TextBox)sender;
-
-
         }
         private void Main_Load(object sender, EventArgs e)
         {
